@@ -38,10 +38,6 @@ public class EnemyStatus : MonoBehaviour {
         GameUI.instance.EnemyHpValueText.text = EnemyHP + " / " + 100;
         GameUI.instance.EnemyHPBar.value = EnemyHP;
 
-        // Written before the switch below, so the panel shows the previous frame's name and the
-        // first frame shows the inspector value.
-        GameUI.instance.EnemyNameText.text = EnemyName;
-
         switch(charactername)
 	       {
 		        case EnemyStatus.CharacterName.Allosaurus: EnemyName ="Allosaurus" ; break;
@@ -55,6 +51,7 @@ public class EnemyStatus : MonoBehaviour {
                 case EnemyStatus.CharacterName.Tyrannosaurus: EnemyName = "Tyrannosaurus"; break;
 		
 	       }
+        GameUI.instance.EnemyNameText.text = EnemyName;
         
         
 
