@@ -181,6 +181,7 @@ public static class Commands
                 var stick = GameObject.Find("MovementJoystick")?.GetComponent<EasyJoystick>();
                 if (stick == null) { Console.WriteLine("no joystick in this scene"); return; }
                 stick.axis = word[0] == "move" ? new Vector2(Number(word[1]), Number(word[2])) : new Vector2(0, 0);
+                if (word[0] == "move") Console.WriteLine($"[stick] {new MovingJoystick { joystickAxis = stick.axis }.Axis2Angle():0.#} degrees");
                 break;
             case "goto" when word.Length == 2:
                 var target = GameObject.Find(word[1]);
@@ -189,8 +190,8 @@ public static class Commands
                 break;
             case "show":
                 foreach (Transform t in UnityEngine.Object.FindObjectsOfType<Transform>())
-                    Console.WriteLine(t.gameObject.path + (t.GetComponent<Text>() is Text text ? ": " + text.text
-                        : t.GetComponent<Slider>() is Slider bar ? ": " + bar.value : ""));
+                    Console.WriteLine(t.gameObject.path + Where(" at ", t.position) + Where(" turned ", t.rotation.eulerAngles)
+                        + (t.GetComponent<Text>() is Text text ? ": " + text.text : t.GetComponent<Slider>() is Slider bar ? ": " + bar.value : ""));
                 return;
             default:
                 Console.WriteLine("unknown command: " + line);
@@ -201,6 +202,8 @@ public static class Commands
 
     static MethodInfo Button(MonoBehaviour script, string name) =>
         script.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly);
+
+    static string Where(string label, Vector3 v) => v.magnitude == 0 ? "" : $"{label}({v.x:0.#}, {v.y:0.#}, {v.z:0.#})";
 
     static float Number(string text) => float.Parse(text, CultureInfo.InvariantCulture);
 }
