@@ -105,7 +105,7 @@ public class MainCharacterMovement : MonoBehaviour
     void On_JoystickMove(MovingJoystick move)
     {
         canattack = true;
-        if (!GetComponent<AudioSource>().isPlaying && inwater == true)
+        if (!GetComponent<AudioSource>().isPlaying && inwater == true && move.joystickName == "MovementJoystick")
         {
             GetComponent<AudioSource>().volume = 0.5F;
             GetComponent<AudioSource>().clip = Water_Walk_Sound[UnityEngine.Random.Range(0, Water_Walk_Sound.Length)];
@@ -130,7 +130,7 @@ public class MainCharacterMovement : MonoBehaviour
 
 
         }
-        else
+        else if (move.joystickName == "MovementJoystick")
         {
             Stop_Move = false;
             move.joystick.speed = new Vector2(20, 5); //Walk

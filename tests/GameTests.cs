@@ -176,6 +176,15 @@ public class GameTests
         Assert.Contains("[anim] Idle", output);
         Assert.True(ui.EnergyBar_Value > energy);
         Assert.True(ui.EnergyPlus.gameObject.activeSelf);
+        // Another stick, such as a camera's, neither walks the player nor stops the refill.
+        var other = new GameObject("CameraJoystick").AddComponent<EasyJoystick>();
+        other.target = new GameObject("CameraTarget").transform;
+        other.axis = new Vector2(1, 0);
+        int seen = output.Length;
+        Run("goto Lake", "wait 0.1");
+        Assert.DoesNotContain("[anim] Walk", output.Substring(seen));
+        Assert.DoesNotContain("Walk_Sound", output.Substring(seen));
+        Assert.True(MainCharacterMovement.instance.Stop_Move);
     }
 
     [Fact]
