@@ -13,7 +13,7 @@ public class DropMeat : MonoBehaviour {
             // An empty slot makes that roll drop nothing.
             if (ItemDropAfterDead[TempEnemyDrop] != null)
             {
-                GameObject DroppedItem = (GameObject)Instantiate(ItemDropAfterDead[TempEnemyDrop], 
+                Instantiate(ItemDropAfterDead[TempEnemyDrop], 
                     this.gameObject.transform.position + Vector3.up * 5 + Vector3.left * 5 + Vector3.back*5,
                     this.gameObject.transform.rotation);
             }
