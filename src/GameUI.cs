@@ -248,7 +248,7 @@ public class GameUI : MonoBehaviour
             BirthTimeText.text = "To Birth: " + BabyTimer.ToString("0");
             if (BabyTimer <= 1)
             {
-                QuestManager.instance.AddQuestCounter(3);
+                QuestManager.instance.AddQuestCounter((int)QuestCollect.QuestTyper.infant);
                 PlayerPrefs.SetInt("BABYCONTROL", 1);
                 NewEgg.gameObject.SetActive(false);
                 BabyTimerControl = false;
